@@ -26,6 +26,7 @@ public class FirstNavigate : MonoBehaviour
                 // starting an overlapping animation that would leave both panels half-shifted.
                 if(GameObject.Find("Camera").GetComponent<First>().nav==0){
                     
+                        GameObject.Find("Camera").GetComponent<First>().Buy.SetActive(false);
                         StartCoroutine(right(Skills,Emp));
                         GameObject.Find ("TopText").GetComponent<Text> ().text="employees";
                         // The English text is set first and then overwritten, so any language not
@@ -42,6 +43,7 @@ public class FirstNavigate : MonoBehaviour
         case "Skillsbut":
                 if(GameObject.Find("Camera").GetComponent<First>().nav==0){
 
+                        GameObject.Find("Camera").GetComponent<First>().Buy.SetActive(false);
                         StartCoroutine(left(Emp,Skills));
                     
                         GameObject.Find("Camera").GetComponent<First>().otb();
@@ -52,6 +54,17 @@ public class FirstNavigate : MonoBehaviour
                         GameObject.Find ("TopText").GetComponent<Text> ().text="навыки";
                         }
                     
+                }
+                break;
+        case "Buybut":
+                Emp.SetActive(false);
+                Skills.SetActive(false);
+                GameObject.Find("Camera").GetComponent<First>().Buy.SetActive(true);
+                GameObject.Find("EmpBuy1").GetComponent<Buy>().upd();
+                GameObject.Find("TopText").GetComponent<Text> ().text="shop";
+                if(Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Belarusian || Application.systemLanguage == SystemLanguage.Ukrainian){
+                
+                    GameObject.Find ("TopText").GetComponent<Text> ().text="магазин";
                 }
                 break;
         }

@@ -99,6 +99,21 @@ public class MapAmerica : MonoBehaviour
             case "No":
                 window.SetActive(false);
                 break;
+            case "Mapbut":
+                FirstBottom.SetActive(false);
+                Fon.SetActive(false);
+                MapBottom.SetActive(true);
+                SA.SetActive(true);
+                World.mat = "South America";
+                top.text = World.mat;
+                if (GameObject.Find("Camera").GetComponent<First>().Help.activeInHierarchy)
+                {
+                    GameObject.Find("Camera").GetComponent<First>().Help.SetActive(false);
+                    GameObject.Find("Camera").GetComponent<First>().HelpMap.SetActive(true);
+                    GameObject.Find("Camera").GetComponent<First>().help = 1;
+                    GameObject.Find("Camera").GetComponent<First>().hcor();
+                }
+                break;
             case "buthome":
                 // Home is ignored while either tutorial hint is visible.
                 if (!GameObject.Find("Camera").GetComponent<First>().HelpMap.activeInHierarchy && !GameObject.Find("Camera").GetComponent<First>().HelpTr.activeInHierarchy)
@@ -266,15 +281,14 @@ public class MapAmerica : MonoBehaviour
             GameObject.Find("txt6").GetComponent<Text>().text = World.Truck().ToString();
             GameObject.Find("txt7").GetComponent<Text>().text = "Countries:  " + World.Number;
             GameObject.Find("txt8").GetComponent<Text>().text = "Revenue/s:  " + World.count.pricetxt(World.Income());
-            // Uses World.Salary(), while the home button uses World.txtSalary().
-            GameObject.Find("txt9").GetComponent<Text>().text = "Salary/h:  " + World.count.pricetxt(World.Salary());
+            GameObject.Find("txt9").GetComponent<Text>().text = "Salary/h:  " + World.count.pricetxt(World.txtSalary());
             GameObject.Find("txt10").GetComponent<Text>().text = "Employees:  " + World.getEmp();
             if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
             {
                 GameObject.Find("TopText").GetComponent<Text>().text = "статистика";
                 GameObject.Find("txt7").GetComponent<Text>().text = "Страны:  " + World.Number;
                 GameObject.Find("txt8").GetComponent<Text>().text = "Доход/с:  " + World.count.pricetxt(World.Income());
-                GameObject.Find("txt9").GetComponent<Text>().text = "Зарплата/ч:  " + World.count.pricetxt(World.Salary());
+                GameObject.Find("txt9").GetComponent<Text>().text = "Зарплата/ч:  " + World.count.pricetxt(World.txtSalary());
                 GameObject.Find("txt10").GetComponent<Text>().text = "Сотрудники:  " + World.getEmp();
             }
             GameObject.Find("Camera").GetComponent<First>().StartCoroutine("Gui");

@@ -5,12 +5,10 @@ using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using UnityEngine.SocialPlatforms.GameCenter;
 using System.Net.NetworkInformation;
 using Facebook.Unity;
 using UnityEngine.UI;
 using UnityEngine.Purchasing;
-using Stores;
 using UnityEngine.Advertisements;
 
 /// <summary>
