@@ -56,8 +56,13 @@ public class PurchaseManager : MonoBehaviour, IStoreListener
         return PurchaseProcessingResult.Complete;
     }
 
+    /// <summary>
+    /// The handlers that waited for this purchase are dropped, or the next completed purchase
+    /// would pay them all.
+    /// </summary>
     public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
     {
         Debug.Log("Purchase of " + product.definition.id + " failed: " + failureReason);
+        OnPurchaseConsumable = null;
     }
 }
