@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 /// <summary>One test a job, played through the player as a child process.</summary>
@@ -32,9 +33,9 @@ public class JobTests
     public void SavedGame_RestartRestoresStateAndPaysTimeAwayCappedAtThreeDays()
     {
         DateTime saleEnds = DateTime.Now.AddDays(1);
-        string prefs = Prefs("1000000", System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(new object[] { "ArgentinaBuild1", 2, "ArgentinaUp1", 3, "skill2", 4, "s2lvl", 2, "buysale", 1,
-            "saleyear", saleEnds.Year, "salemonth", saleEnds.Month, "saleday", saleEnds.Day, "salehour", saleEnds.Hour, "saleminute", saleEnds.Minute, "salesecond", saleEnds.Second },
-            Play.SavedAgo(TimeSpan.FromDays(4)))));
+        string prefs = Prefs("1000000", new object[] { "ArgentinaBuild1", 2, "ArgentinaUp1", 3, "skill2", 4, "s2lvl", 2, "buysale", 1,
+            "saleyear", saleEnds.Year, "salemonth", saleEnds.Month, "saleday", saleEnds.Day, "salehour", saleEnds.Hour, "saleminute", saleEnds.Minute, "salesecond", saleEnds.Second }
+            .Concat(Play.SavedAgo(TimeSpan.FromDays(4))).ToArray());
         string screen = Play.Run(prefs, "screen;tap Empbut;wait 1;screen EmpLvl2;tap Skillsbut;wait 1;screen Skills;tap Buybut;wait 1;screen EmpPriceBuy3");
         Assert.Contains("txt1 \"10\"", screen);
         Assert.Contains("txt7 \"Countries:  1\"", screen);
@@ -122,12 +123,10 @@ public class JobTests
     [Fact]
     public void Tabs_SwipesAndButtonsMoveBetweenVehiclesBuildingsAndImprovements()
     {
-        string screen = Play.Run(Prefs("1000"), "tap Mapbut;tap Argentina;swipe Transport -200 0;wait 1;screen Transport;screen Builds;swipe Builds -200 0;wait 1;screen Improve;swipe Improve 200 0;wait 1;screen Builds;tap buttrans;wait 1;screen Transport;swipe Transport 20 0;wait 1;screen Transport");
-        string[] parts = screen.Split("no active object is named Transport");
-        Assert.Equal(2, parts.Length);
-        Assert.StartsWith("\nBuilds", parts[1].Replace("\r", ""));
-        Assert.Contains("Improve\n  ImageI", screen.Replace("\r", ""));
-        Assert.EndsWith("Saltxt \"Salary/h:  10.0K\"\n", screen.Replace("\r", ""));
+        string screen = Play.Run(Prefs("1000"), "tap Mapbut;tap Argentina;swipe Transport -200 0;wait 1;screen Transport;screen ImageB;swipe Builds -200 0;wait 1;screen ImageI;"
+            + "swipe Improve 200 0;wait 1;screen ImageB;tap buttrans;wait 1;screen ImageT;swipe Transport 20 0;wait 1;screen ImageT;tap butimpr;wait 1;screen Transport;screen ImageI");
+        string[] shown = screen.Replace("\r", "").Split('\n').Where(l => l != "" && !l.StartsWith(" ")).ToArray();
+        Assert.Equal(new[] { "no active object is named Transport", "ImageB", "ImageI", "ImageB", "ImageT", "ImageT", "no active object is named Transport", "ImageI" }, shown);
     }
 
     [Fact]
