@@ -50,20 +50,20 @@ namespace UnityEngine
         public Sprite sprite;
     }
 
-    /// <summary>No sound here: Play counts the plays.</summary>
+    /// <summary>No sound here: Play does nothing.</summary>
     public class AudioSource : Behaviour
     {
-        public int plays;
-
-        public void Play() => plays++;
+        public void Play()
+        {
+        }
     }
 
-    /// <summary>No animation here: Play counts the plays.</summary>
+    /// <summary>No animation here: Play does nothing.</summary>
     public class Animation : Behaviour
     {
-        public int plays;
-
-        public void Play() => plays++;
+        public void Play()
+        {
+        }
     }
 
     public static class Resources
