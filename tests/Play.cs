@@ -45,7 +45,6 @@ static class Play
         start.Environment["PLAYERPREFS"] = prefs;
         start.Environment["LANG"] = lang;
         using Process player = Process.Start(start);
-        player.ErrorDataReceived += (sender, e) => { };
         player.BeginErrorReadLine();
         player.StandardInput.Write(commands.Replace(";", "\n") + "\n");
         player.StandardInput.Close();
