@@ -282,6 +282,8 @@ public class First : MonoBehaviour {
 				// Only whole hours are charged: 1.9 h costs one salary.
 				World.money -= (int)span.TotalHours * World.Salary();
 			}
+			// The time away is paid: the loop's first pass reads 0 as no saved time.
+			PlayerPrefs.SetInt ("firstyear", 0);
 		}
 	}
 

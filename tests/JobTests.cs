@@ -36,7 +36,7 @@ public class JobTests
         string prefs = Prefs("1000000", new object[] { "ArgentinaBuild1", 2, "ArgentinaUp1", 3, "skill2", 4, "s2lvl", 2, "buysale", 1,
             "saleyear", saleEnds.Year, "salemonth", saleEnds.Month, "saleday", saleEnds.Day, "salehour", saleEnds.Hour, "saleminute", saleEnds.Minute, "salesecond", saleEnds.Second }
             .Concat(Play.SavedAgo(TimeSpan.FromDays(4))).ToArray());
-        string screen = Play.Run(prefs, "screen;tap Empbut;wait 1;screen EmpLvl2;tap Skillsbut;wait 1;screen Skills;tap Buybut;wait 1;screen EmpPriceBuy3");
+        string screen = Play.Run(prefs, "screen;tap Empbut;wait 1;screen EmpLvl2;tap Skillsbut;wait 1;screen Skills;tap Buybut;wait 1;screen EmpPriceBuy3;screen MoneyText");
         Assert.Contains("txt1 \"10\"", screen);
         Assert.Contains("txt7 \"Countries:  1\"", screen);
         Assert.Contains("EmpLvl2 \"4\"", screen);
@@ -44,8 +44,8 @@ public class JobTests
         Assert.Contains("s2lvl \"4\"", screen);
         Assert.Contains("s3lvl \"3\"", screen);
         Assert.Contains("EmpPriceBuy3 \"0:23:59:", screen);
-        // At least three days of 12$/s income less 72 hours of 9.200$ salary.
-        Assert.True(Play.Money(screen) >= 1000000 + 259200 * 12 - 72 * 9200, screen);
+        // Three days of 12$/s income less 72 hours of 9.200$ salary, paid once, then a few seconds' income.
+        Assert.InRange(Play.Money(screen), 1000000 + 259200 * 12 - 72 * 9200, 1000000 + 259200 * 12 - 72 * 9200 + 10 * 12);
     }
 
     [Fact]
@@ -75,7 +75,7 @@ public class JobTests
     public void BuyCountry_YesBuysWhenTheMoneyIsThereAndNoCloses()
     {
         string prefs = Prefs("2000000");
-        string screen = Play.Run(prefs, "tap Mapbut;tap Brazil;screen Window;tap No;screen Window;tap Brazil;tap Yes;screen Brazil;tap Chile;screen Window;tap Yes;screen Window;screen MoneyText");
+        string screen = Play.Run(prefs, "tap Mapbut;tap Brazil;screen Window;tap No;screen Window;tap Brazil;tap Yes;screen Brazil;tap Chile;screen Window;tap Yes;screen Window;screen MoneyText;wait 0.6");
         Assert.Contains("PriceCountry \"1.3M\"", screen);
         Assert.Contains("no active object is named Window", screen);
         Assert.Contains("Brazil [Brazil1]", screen);
@@ -83,6 +83,8 @@ public class JobTests
         Assert.Contains("Yes [NoActive]", screen);
         Assert.Equal(750000, Play.Money(screen));
         Assert.Equal("2", Play.Saved(prefs, "BrazilOpen"));
+        // The loop sets the money at 0.6 s and saves it at 1 s; the player saves it when its input ends.
+        Assert.Equal(750000, double.Parse(Play.Saved(prefs, "money")), 20.0);
     }
 
     [Fact]

@@ -19,6 +19,8 @@ public static class Player
         Boot();
         string line;
         while ((line = Console.ReadLine()) != null) Command(line, Console.Out);
+        // The engine writes PlayerPrefs to disk when the application quits.
+        PlayerPrefs.Save();
     }
 
     /// <summary>The boot scene holds one object with Load; its first frames load the First scene.</summary>
