@@ -87,7 +87,13 @@ namespace UnityEngine
             loading = true;
             try { build(); }
             finally { loading = false; }
-            foreach (GameObject o in Objects().ToList())
+            AwakeActive(Objects().ToList());
+        }
+
+        /// <summary>Awake for the scripts of the objects that are active.</summary>
+        internal static void AwakeActive(IEnumerable<GameObject> objects)
+        {
+            foreach (GameObject o in objects)
             {
                 if (!o.activeInHierarchy) continue;
                 foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>()) Awake(b);

@@ -69,11 +69,7 @@ namespace UnityEngine
             activeSelf = value;
             if (!was && activeInHierarchy && !Engine.loading)
             {
-                foreach (GameObject o in Engine.Tree(this))
-                {
-                    if (!o.activeInHierarchy) continue;
-                    foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>()) Engine.Awake(b);
-                }
+                Engine.AwakeActive(Engine.Tree(this));
             }
             else if (was && !activeInHierarchy)
             {
