@@ -234,7 +234,9 @@ public class First : MonoBehaviour {
 			}
 			yield return new WaitForSeconds (0.2f);
 			//salary
-			if (System.DateTime.Now.Second == 0) {
+			// Any pass in the hour's first minute can pay it, and Salary pays once an hour, so a slow
+			// pass cannot skip the hour.
+			if (World.hour != System.DateTime.Now.Hour) {
 				if (System.DateTime.Now.Minute == 0) {
 					World.money -= World.Salary ();
 					if (World.money < 0) {
@@ -358,7 +360,7 @@ public class First : MonoBehaviour {
 		}
 
 		// i reaches ht.Length, so the last step has an empty tail.
-		for (int i = 1; i < ht.Length + 1; i++) {
+		for (int i = ht.IndexOf (">") + 1; i < ht.Length + 1; i++) {
 			yield return new WaitForSeconds (0.03f);
 			sub1 = ht.Substring (0, i);
 			sub2 = ht.Substring (i);
@@ -382,7 +384,7 @@ public class First : MonoBehaviour {
 		}
 
 
-		for (int i = 1; i < ht.Length + 1; i++) {
+		for (int i = ht.IndexOf (">") + 1; i < ht.Length + 1; i++) {
 			yield return new WaitForSeconds (0.03f);
 			sub1 = ht.Substring (0, i);
 			sub2 = ht.Substring (i);

@@ -169,7 +169,7 @@ public class Improve : MonoBehaviour
 					price1.text = World.count.pricetxt(World.count.getImprovePrice1());
 					// The label shows the price of the next level, because Up1 has already been
 					// raised.
-					ad1.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice1() * World.k));
+					ad1.text = World.count.pricetxt(World.count.getImprovePrice1() * World.k);
 					
 					// Recomputes dependent values on the Improve object after any level change.
 					// Every purchase path calls it.
@@ -207,7 +207,7 @@ public class Improve : MonoBehaviour
 
                                     t1.text = Convert.ToString(World.count.Up1);
 									price1.text = World.count.pricetxt(World.count.getImprovePrice1());
-									ad1.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice1() * World.k));
+									ad1.text = World.count.pricetxt(World.count.getImprovePrice1() * World.k);
 									
 									GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 								}
@@ -233,7 +233,7 @@ public class Improve : MonoBehaviour
 
                     t2.text = Convert.ToString(World.count.Up2);
 					price2.text = World.count.pricetxt(World.count.getImprovePrice2());
-					ad2.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice2() * World.k));
+					ad2.text = World.count.pricetxt(World.count.getImprovePrice2() * World.k);
 					
 					GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 				}
@@ -259,7 +259,7 @@ public class Improve : MonoBehaviour
 
                                     t2.text = Convert.ToString(World.count.Up2);
 									price2.text = World.count.pricetxt(World.count.getImprovePrice2());
-									ad2.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice2() * World.k));
+									ad2.text = World.count.pricetxt(World.count.getImprovePrice2() * World.k);
 									
 									GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 								}
@@ -288,18 +288,18 @@ public class Improve : MonoBehaviour
 
                     t3.text = Convert.ToString(World.count.Up3);
 					price3.text = World.count.pricetxt(World.count.getImprovePrice3());
-					ad3.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice3() * World.k));
+					ad3.text = World.count.pricetxt(World.count.getImprovePrice3() * World.k);
 					
 					GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 
-					// Reaching 20 replaces the level and both prices with "MAX" and blanks. For
-					// upgrade 3 the button images are not made transparent here; that only happens
-					// the next time updateInfo runs.
+					// Reaching 20 replaces the level and both prices with "MAX" and blanks; updateInfo
+					// makes the buttons transparent.
 					if (World.count.Up3 >= 20)
 					{
 						t3.text = "MAX";
 						price3.text = string.Empty;
 						ad3.text = string.Empty;
+						updateInfo();
 					}
 				}
 
@@ -327,7 +327,7 @@ public class Improve : MonoBehaviour
 
                                     t3.text = Convert.ToString(World.count.Up3);
 									price3.text = World.count.pricetxt(World.count.getImprovePrice3());
-									ad3.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice3() * World.k));
+									ad3.text = World.count.pricetxt(World.count.getImprovePrice3() * World.k);
 									
 									GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 
@@ -336,6 +336,7 @@ public class Improve : MonoBehaviour
 										t3.text = "MAX";
 										price3.text = string.Empty;
 										ad3.text = string.Empty;
+										updateInfo();
 									}
 								}
 							}
@@ -360,7 +361,7 @@ public class Improve : MonoBehaviour
 
                     t4.text = Convert.ToString(World.count.Up4);
 					price4.text = World.count.pricetxt(World.count.getImprovePrice4());
-					ad4.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice4() * World.k));
+					ad4.text = World.count.pricetxt(World.count.getImprovePrice4() * World.k);
 					
 					GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 
@@ -399,7 +400,7 @@ public class Improve : MonoBehaviour
 
                                     t4.text = Convert.ToString(World.count.Up4);
 									price4.text = World.count.pricetxt(World.count.getImprovePrice4());
-									ad4.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice4() * World.k));
+									ad4.text = World.count.pricetxt(World.count.getImprovePrice4() * World.k);
 									
 									GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 
@@ -438,7 +439,7 @@ public class Improve : MonoBehaviour
 
                     t5.text = Convert.ToString(World.count.Up5);
 					price5.text = World.count.pricetxt(World.count.getImprovePrice5());
-					ad5.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice5() * World.k));
+					ad5.text = World.count.pricetxt(World.count.getImprovePrice5() * World.k);
 					
 					GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 
@@ -477,7 +478,7 @@ public class Improve : MonoBehaviour
                                     
                                     t5.text = Convert.ToString(World.count.Up5);
 									price5.text = World.count.pricetxt(World.count.getImprovePrice5());
-									ad5.text = World.count.pricetxt(Convert.ToInt64(World.count.getImprovePrice5() * World.k));
+									ad5.text = World.count.pricetxt(World.count.getImprovePrice5() * World.k);
 									
 									GameObject.Find("Improve").GetComponent<ImproveUpdate>().sec();
 

@@ -232,7 +232,7 @@ public class MapAmerica : MonoBehaviour
             ht = "<color=black>Теперь пришло время купить свой первый автомобиль.";
         }
         // i runs up to ht.Length so the last step puts the closing tag at the end of the string.
-        for (int i = 1; i < ht.Length + 1; i++)
+        for (int i = ht.IndexOf(">") + 1; i < ht.Length + 1; i++)
         {
             yield return new WaitForSeconds(.03f);
             sub1 = ht.Substring(0, i);

@@ -135,7 +135,7 @@ public class Transport : MonoBehaviour
         }
         // Moving the closing color tag after the first i characters makes only the typed part
         // black while the full text keeps its length, so the layout does not shift as it types.
-        for (int i = 1; i < ht.Length + 1; i++)
+        for (int i = ht.IndexOf(">") + 1; i < ht.Length + 1; i++)
         {
             yield return new WaitForSeconds(0.03f);
             sub1 = ht.Substring(0, i);

@@ -114,12 +114,15 @@ public class JobTests
     [Fact]
     public void Improvements_BuyWithMoneyOrVideoAndLevelsThreeToFiveStopAtTwenty()
     {
-        string screen = Play.Run(Prefs("3e19", "ArgentinaUp3", 20), "tap Mapbut;tap Argentina;tap butimpr;wait 1;tap BuildAd1;tap BuildBuy1;tap BuildBuy3;tap BuildAd3;screen Improve;screen MoneyText");
+        string screen = Play.Run(Prefs("3e19", "ArgentinaUp3", 20, "ArgentinaUp4", 19), "tap Mapbut;tap Argentina;tap butimpr;wait 1;tap BuildAd1;tap BuildBuy1;tap BuildBuy3;tap BuildAd3;tap BuildBuy4;screen Improve;screen MoneyText");
         Assert.Contains("BuildLvl1 \"2\"", screen);
         Assert.Contains("BuildLvl3 \"MAX\"", screen);
         Assert.Contains("BuildBuy3 [buynoactive clear]", screen);
-        // Level 20 costs 200.000 x 5^20, under the money, and is not sold.
-        Assert.Contains("MoneyText \"30.0Q\"", screen);
+        // Buying the 20th level of upgrade 4 (225.000 x 5^19) shows MAX and clears its buttons at once.
+        Assert.Contains("BuildLvl4 \"MAX\"", screen);
+        Assert.Contains("BuildBuy4 [buynoactive clear]", screen);
+        // Level 21 of upgrade 3 costs 200.000 x 5^20, under the money, and is not sold.
+        Assert.Contains("MoneyText \"25.7Q\"", screen);
     }
 
     [Fact]
