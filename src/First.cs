@@ -236,7 +236,6 @@ public class First : MonoBehaviour {
 			//salary
 			// Any pass in the hour's first minute can pay it, and Salary pays once an hour, so a slow
 			// pass cannot skip the hour.
-			if (World.hour != System.DateTime.Now.Hour) {
 				if (System.DateTime.Now.Minute == 0) {
 					World.money -= World.Salary ();
 					if (World.money < 0) {
@@ -245,7 +244,6 @@ public class First : MonoBehaviour {
 						GameObject.Find ("MoneyText").GetComponent <Text> ().color = Color.black;
 					}
 				}
-			}
 			yield return new WaitForSeconds (0.2f);
 
 
