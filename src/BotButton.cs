@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -39,9 +38,6 @@ public class BotButton : MonoBehaviour
     public GameObject windowNeed;
 
     public Text top;
-
-    
-	private static Dictionary<string,int> rf;
 
     // Start is called before the first frame update
     void Start()

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
@@ -22,9 +21,6 @@ public class Building : MonoBehaviour {
 	public Text ad3;
 	public Text ad4;
 	public Text ad5;
-	
-	private static Dictionary < string, int > rg;
-
 	
 	// Use this for initialization
 	void Start () {

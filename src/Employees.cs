@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -9,7 +8,6 @@ public class Employees : MonoBehaviour
     public Text t1, t2, t3, t4,  t5, t6;
     public Text price1, price2, price3, price4, price5, price6;
     public Text ad1, ad2, ad3, ad4,  ad5, ad6;
-    private static Dictionary<string, int> ou;
 
     // Use this for initialization
     void Start()

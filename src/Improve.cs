@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
@@ -28,16 +27,6 @@ public class Improve : MonoBehaviour
 	public Text ad4;
 	public Text ad5;
 
-	/// <summary>
-	/// Lookup of Roman numeral symbols to values, ordered from largest to smallest, including the
-	/// subtractive pairs such as "CM" and "IV". Nothing in this class reads it.
-	/// </summary>
-	private static Dictionary<string, int> rm = new Dictionary<string, int>()
-	{
-		{"M", 1000}, {"CM", 900}, {"D", 500}, {"CD", 400}, {"C", 100}, {"XC", 90}, {"L", 50}, {"XL", 40}, {"X", 10}, 
-		{"IX", 9}, {"V", 5}, {"IV", 4}, {"I", 1}
-	};
-	
 	/// <summary>
 	/// Fills the labels once when the panel starts. After that, purchases update only the labels
 	/// they change.
