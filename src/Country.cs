@@ -72,7 +72,7 @@ public class Country
     public int getEmploy()
     {
         // Staff per vehicle: taxi and rental 1, bus, minibus and trolleybus 2, truck 3.
-        return (int)(Bus * 2 + Taxi + Truck * 3 + Microbus * 2 + Troll * 2 + Prokat);
+        return Bus * 2 + Taxi + Truck * 3 + Microbus * 2 + Troll * 2 + Prokat;
     }
     public double getSalary()
     {

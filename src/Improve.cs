@@ -103,7 +103,7 @@ public class Improve : MonoBehaviour
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
 				.transform.Find("Build4").transform.Find("BuildBuy4").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);;
+				.transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
 		}
 
 		if (World.count.Up5 >= 20)
@@ -121,7 +121,7 @@ public class Improve : MonoBehaviour
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
 				.transform.Find("Build5").transform.Find("BuildBuy5").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);;
+				.transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
 		}
 	}
 
@@ -141,7 +141,7 @@ public class Improve : MonoBehaviour
 					// purchases, never on ad purchases.
 					if (World.sound == 1)
 					{
-						GameObject.Find("TopText").gameObject.GetComponent<AudioSource>().Play();	
+						GameObject.Find("TopText").GetComponent<AudioSource>().Play();	
 					}
 					
 					gameObject.GetComponent<Animation>().Play();
@@ -212,7 +212,7 @@ public class Improve : MonoBehaviour
 				{
 					if (World.sound == 1)
 					{
-						GameObject.Find("TopText").gameObject.GetComponent<AudioSource>().Play();	
+						GameObject.Find("TopText").GetComponent<AudioSource>().Play();	
 					}
 					
 					gameObject.GetComponent<Animation>().Play();
@@ -267,7 +267,7 @@ public class Improve : MonoBehaviour
 				{
 					if (World.sound == 1)
 					{
-						GameObject.Find("TopText").gameObject.GetComponent<AudioSource>().Play();	
+						GameObject.Find("TopText").GetComponent<AudioSource>().Play();	
 					}
 					
 					gameObject.GetComponent<Animation>().Play();
@@ -340,7 +340,7 @@ public class Improve : MonoBehaviour
 				{
 					if (World.sound == 1)
 					{
-						GameObject.Find("TopText").gameObject.GetComponent<AudioSource>().Play();	
+						GameObject.Find("TopText").GetComponent<AudioSource>().Play();	
 					}
 					
 					gameObject.GetComponent<Animation>().Play();
@@ -418,7 +418,7 @@ public class Improve : MonoBehaviour
 				{
 					if (World.sound == 1)
 					{
-						GameObject.Find("TopText").gameObject.GetComponent<AudioSource>().Play();	
+						GameObject.Find("TopText").GetComponent<AudioSource>().Play();	
 					}
 					
 					gameObject.GetComponent<Animation>().Play();

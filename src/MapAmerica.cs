@@ -183,8 +183,8 @@ public class MapAmerica : MonoBehaviour
         if (World.count.Open == 0)
         {
             window.SetActive(true);
-            GameObject.Find("PriceCountry").GetComponent<Text>().text = Convert.ToString(World.count.pricetxt(World.count.getPrice()));
-            GameObject.Find("NameCountry").GetComponent<Text>().text = Convert.ToString(World.count.Name);
+            GameObject.Find("PriceCountry").GetComponent<Text>().text = World.count.pricetxt(World.count.getPrice());
+            GameObject.Find("NameCountry").GetComponent<Text>().text = World.count.Name;
             // Yes gets a different sprite when the price can't be paid; the purchase is still
             // checked again on click.
             if (World.money >= World.count.getPrice())

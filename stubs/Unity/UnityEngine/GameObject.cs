@@ -35,7 +35,6 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
         public bool activeInHierarchy => activeSelf && (parent == null || parent.activeInHierarchy);
 
         public T AddComponent<T>() where T : Component, new()
