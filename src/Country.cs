@@ -352,40 +352,27 @@ public class Country
         // unchanged.
         if (x >= 1000 && x < 1000000)
         {
-            long a;
-            a = x / 100 * 100;
-            return a;
+            return x / 100 * 100;
         }
         else if (x >= 1000000 && x < 1000000000)
         {
-            long a;
-            a = x / 100000 * 100000;
-            return a;
+            return x / 100000 * 100000;
         }
         else if (x >= 1000000000 && x < 1000000000000)
         {
-
-            long a;
-            a = x / 100000000 * 100000000;
-            return a;
+            return x / 100000000 * 100000000;
         }
         else if (x >= 1000000000000 && x < 1000000000000000)
         {
-            long a;
-            a = x / 100000000000 * 100000000000;
-            return a;
+            return x / 100000000000 * 100000000000;
         }
         else if (x >= 1000000000000000 && x < 1000000000000000000)
         {
-            long a;
-            a = x / 100000000000000 * 100000000000000;
-            return a;
+            return x / 100000000000000 * 100000000000000;
         }
         else if (x >= 1000000000000000000)
         {
-            long a;
-            a = x / 100000000000000000 * 100000000000000000;
-            return a;
+            return x / 100000000000000000 * 100000000000000000;
         }
         return x;
     }
@@ -397,59 +384,39 @@ public class Country
         // bands use "0.0", so one billion gives "1.0B".
         if (x >= 1000 && x < 1000000)
         {
-            float a;
-            a = x / 1000f;
-            string b;
+            float a = x / 1000f;
             // en-US culture always puts a dot as the decimal separator, whatever the device
             // locale.
-            b = a.ToString("#.#", CultureInfo.CreateSpecificCulture("en-US")) + "K";
-            return (b);
+            return a.ToString("#.#", CultureInfo.CreateSpecificCulture("en-US")) + "K";
         }
         else if (x >= 1000000 && x < 1000000000)
         {
-            float a;
-            a = x / 1000000f;
-            string b;
-            b = a.ToString("#.#", CultureInfo.CreateSpecificCulture("en-US")) + "M";
-            return (b);
+            float a = x / 1000000f;
+            return a.ToString("#.#", CultureInfo.CreateSpecificCulture("en-US")) + "M";
         }
         else if (x >= 1000000000 && x < 1000000000000)
         {
-            float a;
-            a = x / 1000000000f;
-            string b;
-            b = a.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "B";
-            return (b);
+            float a = x / 1000000000f;
+            return a.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "B";
         }
         else if (x >= 1000000000000 && x < 1000000000000000)
         {
-            float a;
-            a = x / 1000000000000f;
-            string b;
-            b = a.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "T";
-            return (b);
+            float a = x / 1000000000000f;
+            return a.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "T";
         }
         else if (x >= 1000000000000000 && x < 1000000000000000000)
         {
-            float a;
-            a = x / 1000000000000000f;
-            string b;
-            b = a.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "q";
-            return (b);
+            float a = x / 1000000000000000f;
+            return a.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "q";
         }
         else if (x >= 1000000000000000000)
         {
-            float a;
-            a = x / 1000000000000000000f;
-            string b;
-            b = a.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "Q";
-            return (b);
+            float a = x / 1000000000000000000f;
+            return a.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + "Q";
         }
         else
         {
-            string a;
-            a = x.ToString();
-            return a + "$";
+            return x.ToString() + "$";
         }
     }
     //ДОЛР

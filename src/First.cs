@@ -409,31 +409,24 @@ public class First : MonoBehaviour {
 		// the decimal separator on any system locale.
 		if (x >= 1000L && x < 1000000L) {
 			float a = (float)x / 1000;
-			string txt = a.ToString("#.#", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "K";
-			return txt;
+			return a.ToString("#.#", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "K";
 		} else if (x >= 1000000L && x < 1000000000L) {
 			float a = (float)x / 1000000;
-			string txt = a.ToString("#.#", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "M";
-			return txt;
+			return a.ToString("#.#", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "M";
 		} else if (x >= 1000000000L && x < 1000000000000L) {
 			float a = (float)x / 1e9f;
-			string txt = a.ToString("0.0", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "B";
-			return txt;
+			return a.ToString("0.0", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "B";
 		} else if (x >= 1000000000000L && x < 1000000000000000L) {
 			float a = (float)x / 1e12f;
-			string txt = a.ToString("0.0", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "T";
-			return txt;
+			return a.ToString("0.0", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "T";
 		} else if (x >= 1000000000000000L && x < 1000000000000000000L) {
 			float a = (float)x / 1e15f;
-			string txt = a.ToString("0.0", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "q";
-			return txt;
+			return a.ToString("0.0", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "q";
 		} else if (x >= 1000000000000000000L) {
 			float a = (float)x / 1e18f;
-			string txt = a.ToString("0.0", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "Q";
-			return txt;
+			return a.ToString("0.0", System.Globalization.CultureInfo.CreateSpecificCulture ("en-US")) + "Q";
 		} else {
-			string txt = x.ToString();
-			return txt;
+			return x.ToString();
 		}
 	}
 	/// <summary>
