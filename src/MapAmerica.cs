@@ -221,8 +221,8 @@ public class MapAmerica : MonoBehaviour
     /// </summary>
     IEnumerator HTr()
     {
-        string c = string.Empty;
-        string a = "</color>";
+        string outp = string.Empty;
+        string ht2 = "</color>";
         string sub1 = string.Empty;
         string sub2 = string.Empty;
 
@@ -239,11 +239,11 @@ public class MapAmerica : MonoBehaviour
             sub2 = ht.Substring(i);
             // For i = 14, the first 14 characters ("<color=black>N") sit inside the tag, and the
             // rest come after it with no color.
-            c = sub1 + a + sub2;
+            outp = sub1 + ht2 + sub2;
             // Text only changes while the hint is open, but the loop keeps running until it ends.
             if (GameObject.Find("Camera").GetComponent<First>().HelpTr.activeInHierarchy)
             {
-                GameObject.Find("HelptxtTr").GetComponent<Text>().text = c;
+                GameObject.Find("HelptxtTr").GetComponent<Text>().text = outp;
             }
         }
     }

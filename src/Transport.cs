@@ -123,8 +123,8 @@ public class Transport : MonoBehaviour
     /// </summary>
     System.Collections.IEnumerator HTrAfter()
     {
-        string c = string.Empty;
-        string a = "</color>";
+        string outp = string.Empty;
+        string ht2 = "</color>";
         string sub1 = string.Empty;
         string sub2 = string.Empty;
         GameObject.Find("HelptxtTr").GetComponent<Text>().text = " ";
@@ -140,12 +140,12 @@ public class Transport : MonoBehaviour
             yield return new WaitForSeconds(0.03f);
             sub1 = ht.Substring(0, i);
             sub2 = ht.Substring(i);
-            c = sub1 + a + sub2;
+            outp = sub1 + ht2 + sub2;
             // Updates are skipped while the hint panel is hidden, but the loop and the final hide
             // still run.
             if (GameObject.Find("Camera").GetComponent<First>().HelpTr.activeInHierarchy)
             {
-                GameObject.Find("HelptxtTr").GetComponent<Text>().text = c;
+                GameObject.Find("HelptxtTr").GetComponent<Text>().text = outp;
             }
 
         }

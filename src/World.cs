@@ -510,13 +510,13 @@ public static class World
 
     /// <summary>
     /// Scales by 1e18. Below 1000 of those units it prints one decimal with "Q": 2.5e18 gives
-    /// "2.5Q". Otherwise it divides by 1000 per suffix step: 3e21 gives 3000, then 3.0 with tmp 0,
+    /// "2.5Q". Otherwise it divides by 1000 per suffix step: 3e21 gives 3000, then 3.0 with index 0,
     /// so "3.0s".
     /// </summary>
     public static string pricetxt(double value)
     {
 
-        int tmp = -1;
+        int index = -1;
         value /= 1e18;
         if (value < 1000)
         {
@@ -529,14 +529,14 @@ public static class World
             {
                 // Stops at the last suffix so the index stays in range. Past that point the number
                 // keeps growing with "t" attached.
-                if (tmp == ShortScaleReference.Length - 1)
+                if (index == ShortScaleReference.Length - 1)
                 {
                     break;
                 }
                 value /= 1000;
-                tmp++;
+                index++;
             }
-            return value.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + ShortScaleReference[tmp];
+            return value.ToString("0.0", CultureInfo.CreateSpecificCulture("en-US")) + ShortScaleReference[index];
         }
     }
 }
