@@ -41,8 +41,8 @@ public class Employees : MonoBehaviour
             t2.text = "MAX";
             price2.text = string.Empty;
             ad2.text = string.Empty;
-            GameObject.Find("EmpBuy2").GetComponent<Image>().color = new Color(0,0,0,0);
-            GameObject.Find("EmpAd2").GetComponent<Image>().color = new Color(0, 0, 0, 0);
+            GameObject.Find("EmpBuy2").GetComponent<Image>().color = Color.clear;
+            GameObject.Find("EmpAd2").GetComponent<Image>().color = Color.clear;
         }
 
         if (World.skill4 >= 20)
@@ -51,8 +51,8 @@ public class Employees : MonoBehaviour
             t4.text = "MAX";
             price4.text = string.Empty;
             ad4.text = string.Empty;
-            GameObject.Find("EmpBuy4").GetComponent<Image>().color = new Color(0, 0, 0, 0);
-            GameObject.Find("EmpAd4").GetComponent<Image>().color = new Color(0, 0, 0, 0);
+            GameObject.Find("EmpBuy4").GetComponent<Image>().color = Color.clear;
+            GameObject.Find("EmpAd4").GetComponent<Image>().color = Color.clear;
         }
     }
 
@@ -80,8 +80,8 @@ public class Employees : MonoBehaviour
                         t2.text = "MAX";
                         price2.text = string.Empty;
                         ad2.text = string.Empty;
-                        GameObject.Find("EmpBuy2").GetComponent<Image>().color = new Color(0, 0, 0, 0);
-                        GameObject.Find("EmpAd2").GetComponent<Image>().color = new Color(0, 0, 0, 0);
+                        GameObject.Find("EmpBuy2").GetComponent<Image>().color = Color.clear;
+                        GameObject.Find("EmpAd2").GetComponent<Image>().color = Color.clear;
                     }
                 }
                 break;
@@ -111,8 +111,8 @@ public class Employees : MonoBehaviour
                                         t2.text = "MAX";
                                         price2.text = string.Empty;
                                         ad2.text = string.Empty;
-                                        GameObject.Find("EmpBuy2").GetComponent<Image>().color = new Color(0, 0, 0, 0);
-                                        GameObject.Find("EmpAd2").GetComponent<Image>().color = new Color(0, 0, 0, 0);
+                                        GameObject.Find("EmpBuy2").GetComponent<Image>().color = Color.clear;
+                                        GameObject.Find("EmpAd2").GetComponent<Image>().color = Color.clear;
                                     }
                                 }
                             }
@@ -182,8 +182,8 @@ public class Employees : MonoBehaviour
                         t4.text = "MAX";
                         price4.text = string.Empty;
                         ad4.text = string.Empty;
-                        GameObject.Find("EmpBuy4").GetComponent<Image>().color = new Color(0, 0, 0, 0);
-                        GameObject.Find("EmpAd4").GetComponent<Image>().color = new Color(0, 0, 0, 0);
+                        GameObject.Find("EmpBuy4").GetComponent<Image>().color = Color.clear;
+                        GameObject.Find("EmpAd4").GetComponent<Image>().color = Color.clear;
                     }
                 }
                 break;
@@ -213,8 +213,8 @@ public class Employees : MonoBehaviour
                                         t4.text = "MAX";
                                         price4.text = string.Empty;
                                         ad4.text = string.Empty;
-                                        GameObject.Find("EmpBuy4").GetComponent<Image>().color = new Color(0, 0, 0, 0);
-                                        GameObject.Find("EmpAd4").GetComponent<Image>().color = new Color(0, 0, 0, 0);
+                                        GameObject.Find("EmpBuy4").GetComponent<Image>().color = Color.clear;
+                                        GameObject.Find("EmpAd4").GetComponent<Image>().color = Color.clear;
                                     }
                                 }
                             }

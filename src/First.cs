@@ -316,7 +316,7 @@ public class First : MonoBehaviour {
 			if (sp.lvl == sp.max) {
 				GameObject.Find (sp.Name + "txt").GetComponent <Text>().text = string.Empty;
 				GameObject.Find (sp.Name + "prog").GetComponent <Image>().fillAmount = 0f;
-				GameObject.Find (sp.Name + "ProgFon").GetComponent <Image>().color = new Color (0f,0f,0f,0f);
+				GameObject.Find (sp.Name + "ProgFon").GetComponent <Image>().color = Color.clear;
 				GameObject.Find (sp.Name + "lvl").GetComponent <Text>().text = "MAX";
 			}
 		}

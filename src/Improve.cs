@@ -76,16 +76,16 @@ public class Improve : MonoBehaviour
 			// These are path lookups from the object named "Improve". Renaming or moving any node
 			// along the path makes Find return null and throws here.
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+				.transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<Image>().color = Color.clear;
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build3").transform.Find("BuildAd3").GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+				.transform.Find("Build3").transform.Find("BuildAd3").GetComponent<Image>().color = Color.clear;
 		}
 		else
 		{
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
+				.transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<Image>().color = Color.white;
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build3").transform.Find("BuildAd3").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
+				.transform.Find("Build3").transform.Find("BuildAd3").GetComponent<Image>().color = Color.white;
 		}
 
 		if (World.count.Up4 >= 20)
@@ -94,16 +94,16 @@ public class Improve : MonoBehaviour
 			price4.text = string.Empty;
 			ad4.text = string.Empty;
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build4").transform.Find("BuildBuy4").GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+				.transform.Find("Build4").transform.Find("BuildBuy4").GetComponent<Image>().color = Color.clear;
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+				.transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().color = Color.clear;
 		}
 		else
 		{
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build4").transform.Find("BuildBuy4").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
+				.transform.Find("Build4").transform.Find("BuildBuy4").GetComponent<Image>().color = Color.white;
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
+				.transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().color = Color.white;
 		}
 
 		if (World.count.Up5 >= 20)
@@ -112,16 +112,16 @@ public class Improve : MonoBehaviour
 			price5.text = string.Empty;
 			ad5.text = string.Empty;
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build5").transform.Find("BuildBuy5").GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+				.transform.Find("Build5").transform.Find("BuildBuy5").GetComponent<Image>().color = Color.clear;
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+				.transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().color = Color.clear;
 		}
 		else
 		{
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build5").transform.Find("BuildBuy5").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
+				.transform.Find("Build5").transform.Find("BuildBuy5").GetComponent<Image>().color = Color.white;
 			GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA")
-				.transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().color = new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
+				.transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().color = Color.white;
 		}
 	}
 
@@ -361,10 +361,10 @@ public class Improve : MonoBehaviour
 						ad4.text = string.Empty;
 						GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport")
 							.transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildBuy4")
-							.GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+							.GetComponent<Image>().color = Color.clear;
 						GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport")
 							.transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildAd4")
-							.GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+							.GetComponent<Image>().color = Color.clear;
 					}
 				}
 
@@ -400,10 +400,10 @@ public class Improve : MonoBehaviour
 										ad4.text = string.Empty;
 										GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport")
 											.transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildBuy4")
-											.GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+											.GetComponent<Image>().color = Color.clear;
 										GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport")
 											.transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildAd4")
-											.GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+											.GetComponent<Image>().color = Color.clear;
 									}
 								}
 							}
@@ -439,10 +439,10 @@ public class Improve : MonoBehaviour
 						ad5.text = string.Empty;
 						GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport")
 							.transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildBuy5")
-							.GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+							.GetComponent<Image>().color = Color.clear;
 						GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport")
 							.transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildAd5")
-							.GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+							.GetComponent<Image>().color = Color.clear;
 					}
 				}
 
@@ -478,10 +478,10 @@ public class Improve : MonoBehaviour
 										ad5.text = string.Empty;
 										GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport")
 											.transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildBuy5")
-											.GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+											.GetComponent<Image>().color = Color.clear;
 										GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport")
 											.transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildAd5")
-											.GetComponent<Image>().color = new UnityEngine.Color(0.0f,0.0f,0.0f,0.0f);
+											.GetComponent<Image>().color = Color.clear;
 									}
 								}
 							}

@@ -9,11 +9,6 @@ public class ImproveUpdate : MonoBehaviour
 {
     public Sprite buyactive,buynoactive,adactive,adnoactive;
     public GameObject Improve;
-    /// <summary>
-    /// Ad buttons light up once money reaches 70% of the upgrade price, e.g. a price of 1000 lights
-    /// the ad button from 700 while buy stays dim until 1000.
-    /// </summary>
-    float k = 0.7f;
 	// Use this for initialization
 	void Start () {
         // Runs every second from the start, but sec does nothing while the Improve panel is
@@ -41,25 +36,25 @@ public class ImproveUpdate : MonoBehaviour
             GameObject.Find("MoneyText").GetComponent<Text>().text= World.getMoney(World.money);
             if (World.money >= World.count.getImprovePrice1() ) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build1").transform.Find("BuildBuy1").GetComponent<Image>().sprite = buyactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build1").transform.Find("BuildBuy1").GetComponent<Image>().sprite = buynoactive; }
-            if (World.money >= World.count.getImprovePrice1()*k) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build1").transform.Find("BuildAd1").GetComponent<Image>().sprite = adactive; }
+            if (World.money >= World.count.getImprovePrice1()*World.k) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build1").transform.Find("BuildAd1").GetComponent<Image>().sprite = adactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build1").transform.Find("BuildAd1").GetComponent<Image>().sprite = adnoactive; }
             if (World.money >= World.count.getImprovePrice2() ) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build2").transform.Find("BuildBuy2").GetComponent<Image>().sprite = buyactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build2").transform.Find("BuildBuy2").GetComponent<Image>().sprite = buynoactive; }
-            if (World.money  >= World.count.getImprovePrice2()*k ) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build2").transform.Find("BuildAd2").GetComponent<Image>().sprite = adactive; }
+            if (World.money  >= World.count.getImprovePrice2()*World.k ) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build2").transform.Find("BuildAd2").GetComponent<Image>().sprite = adactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build2").transform.Find("BuildAd2").GetComponent<Image>().sprite = adnoactive; }
             // Upgrades 3 to 5 stop lighting both buttons once their level reaches 20, whatever the
             // money; upgrades 1 and 2 have no such cap here.
             if (World.money >= World.count.getImprovePrice3() && World.count.Up3<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<Image>().sprite = buyactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildBuy3").GetComponent<Image>().sprite = buynoactive; }
-            if (World.money  >= World.count.getImprovePrice3()*k && World.count.Up3<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildAd3").GetComponent<Image>().sprite = adactive; }
+            if (World.money  >= World.count.getImprovePrice3()*World.k && World.count.Up3<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildAd3").GetComponent<Image>().sprite = adactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build3").transform.Find("BuildAd3").GetComponent<Image>().sprite = adnoactive; }
             if (World.money >= World.count.getImprovePrice4() && World.count.Up4<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildBuy4").GetComponent<Image>().sprite = buyactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildBuy4").GetComponent<Image>().sprite = buynoactive; }
-            if (World.money  >= World.count.getImprovePrice4()*k && World.count.Up4<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().sprite = adactive; }
+            if (World.money  >= World.count.getImprovePrice4()*World.k && World.count.Up4<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().sprite = adactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build4").transform.Find("BuildAd4").GetComponent<Image>().sprite = adnoactive; }
             if (World.money >= World.count.getImprovePrice5() && World.count.Up5<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildBuy5").GetComponent<Image>().sprite = buyactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildBuy5").GetComponent<Image>().sprite = buynoactive; }
-            if (World.money  >= World.count.getImprovePrice5()*k && World.count.Up5<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().sprite = adactive; }
+            if (World.money  >= World.count.getImprovePrice5()*World.k && World.count.Up5<20) { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().sprite = adactive; }
             else { GameObject.Find("Improve").transform.Find("Scroll View").transform.Find("Viewport").transform.Find("ContentNA").transform.Find("Build5").transform.Find("BuildAd5").GetComponent<Image>().sprite = adnoactive; }
 
 

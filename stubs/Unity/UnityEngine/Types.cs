@@ -33,6 +33,7 @@ namespace UnityEngine
         public static Color red => new Color(1, 0, 0, 1);
         public static Color black => new Color(0, 0, 0, 1);
         public static Color white => new Color(1, 1, 1, 1);
+        public static Color clear => new Color(0, 0, 0, 0);
     }
 
     public static class Mathf
