@@ -18,11 +18,11 @@ using UnityEngine.Advertisements;
 public static class World
 {
     //основные параметры
-    public static int Number = PlayerPrefs.GetInt("Number");
     /// <summary>
     /// Read once, when the class is first used. PlayerPrefs.GetInt returns 0 when the key has never
     /// been saved.
     /// </summary>
+    public static int Number = PlayerPrefs.GetInt("Number");
     public static int NAOpen;
     public static int EuropeOpen;
     public static int OceaniaOpen;
